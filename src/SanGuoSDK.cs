@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.Monetization;
 using UnityEngine.Purchasing;
+using ZXFramework;
 
 /// <summary>
 /// SDK统一管理类

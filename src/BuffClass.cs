@@ -1,0 +1,13 @@
+/// <summary>BUFF</summary>
+public class BuffClass : IDs
+{
+    /// <summary>Variable.buffAdd 的下标</summary>
+    public int buffID;
+    public bool freeOfCjarge;
+    /// <summary>倍率</summary>
+    public float value;
+    /// <summary>随机权重</summary>
+    public int weight;
+    public int sw;
+    public string info;
+}

@@ -1,0 +1,4 @@
+/// <summary>物品</summary>
+public class GoodsClass : IDs
+{
+}
