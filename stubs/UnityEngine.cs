@@ -169,7 +169,7 @@ namespace UnityEngine
         Transform _parent;
         public Vector3 position;
 
-        public Transform parent { get => _parent; set => SetParent(value); }
+        public Transform parent => _parent;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
@@ -207,7 +207,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     public static class Mathf
@@ -270,8 +269,8 @@ namespace UnityEngine
     /// call it. Host time is the sum of the frames' lengths, so runs repeat.</summary>
     public static class Host
     {
-        public static double time;
-        public static int frameCount;
+        internal static double time;
+        internal static int frameCount;
         internal static bool quit;
         static readonly List<(double at, Action action)> later = new List<(double, Action)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -298,11 +297,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs frames until Application.Quit or until the seconds have passed; true if quit.</summary>
-        public static bool Run(float frameSeconds, float seconds)
+        /// <summary>Runs frames until Application.Quit or until the seconds have passed.</summary>
+        public static void Run(float frameSeconds, float seconds)
         {
             for (float t = 0; t < seconds && !quit; t += frameSeconds) Frame(frameSeconds);
-            return quit;
         }
 
         /// <summary>For the stand-ins: runs an action once the seconds of host time have passed.</summary>
