@@ -27,7 +27,7 @@ public class SanGuo : MonoBehaviour
         DataList.Set_BUFF(excel.GetExcelDataList<BuffExcel>());
 
         Singleton<ZXSaveManager>.Instance.LoadAll();
-        //新存档的物品数量从0开始
+        //存档里没有的表中物品从0开始
         foreach (string id in DataList.Goods.Keys)
         {
             Data.Goods.TryAdd(id, 0);
