@@ -292,7 +292,7 @@ public class DataList
             string[] addpro = _data[i].straddpro.Split(';');
             for (int j = 0; j < addpro.Length; j++)
             {
-                _EquipClass.QHPro.Add(float.Parse(addpro[j]));
+                _EquipClass.QHPro.Add(float.Parse(addpro[j], System.Globalization.CultureInfo.InvariantCulture));
             }
 
             string[] order = _data[i].gracost.Split('|');

@@ -106,7 +106,7 @@ public class HeroZhen : MonoBehaviour
             {
                 // addPro holds a percentage, e.g. "20" gives 1.2, raised to the slot's heroPOPro
                 // power (1 after Close).
-                bonus_GZA = 1f + float.Parse(DataList.POData[item.Key].addPro[0][1]) * 0.01f;
+                bonus_GZA = 1f + float.Parse(DataList.POData[item.Key].addPro[0][1], System.Globalization.CultureInfo.InvariantCulture) * 0.01f;
                 bonus_GZA = Mathf.Pow(bonus_GZA, UIEmbattle.Ins.ranksPlace[Hang, Lie].heroPOPro);
                 break;
             }
@@ -218,7 +218,7 @@ public class HeroZhen : MonoBehaviour
     /// <param name="_num">参考值</param>
     private void Buff(string skillID, string _num)
     {
-        float num = float.Parse(_num);
+        float num = float.Parse(_num, System.Globalization.CultureInfo.InvariantCulture);
         switch (skillID)
         {
             case "104":

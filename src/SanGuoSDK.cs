@@ -274,6 +274,10 @@ public class SanGuoSDK : MonoBehaviour, IStoreListener
         {
             GetReadADMessgae();
         }
+        else
+        {
+            GetReadADMessgae("false");
+        }
     }
     #endregion
 
@@ -319,6 +323,7 @@ public class SanGuoSDK : MonoBehaviour, IStoreListener
     public void GetReadADMessgae(string info = "true")
     {
         Variable.SetEnemyMaxNumber(false);
+        Variable.isSDKPause = false;
         isReadAd = info;
         if (info == "true")
         {

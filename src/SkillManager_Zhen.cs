@@ -191,7 +191,7 @@ public class SkillManager_Zhen
                     }
                     else if (UIEmbattle.Ins.HZ[i, j].h.FS == "群")
                     {
-                        b[3] = false;
+                        b[3] = true;
                     }
                 }
             }

@@ -1,5 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Monetization), an ad service, not rebuilt: every placement is
-// ready once initialised, and showing it plays a one-second ad on host time, then reports Finished.
+// ready once initialised, and showing it plays a one-second ad on host time, then reports `result`:
+// Finished, unless a test sets Skipped or Failed.
 namespace UnityEngine.Monetization
 {
     public enum ShowResult { Failed, Skipped, Finished }
@@ -9,10 +10,12 @@ namespace UnityEngine.Monetization
 
     public class ShowAdPlacementContent : PlacementContent
     {
+        public static ShowResult result = ShowResult.Finished;
+
         public void Show(ShowAdFinishCallback callback)
         {
             Debug.Log("ad playing: " + placementId);
-            Host.After(1, () => callback(ShowResult.Finished));
+            Host.After(1, () => callback(result));
         }
     }
 

@@ -90,5 +90,8 @@ public class LineupTests
         Assert.Equal((175, 150, 300), (Att(0, 0), Att(0, 2), Att(1, 1)));
         UIEmbattle.Ins.UpdateZhen();
         Assert.Equal((175, 150, 300), (Att(0, 0), Att(0, 2), Att(1, 1)));
+        // 吕布 of 群 is the third faction beside 蜀 and 魏
+        Place(("1", 1, 0, 0), ("17", 1, 0, 2), ("4", 1, 1, 1));
+        Assert.Equal((150, 800, 300), (Att(0, 0), Att(0, 2), Att(1, 1))); // 100, 400 x (1 + 0.5 own 101) and 200, each +50%
     }
 }

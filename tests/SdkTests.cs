@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Monetization;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
@@ -75,7 +76,7 @@ public class SdkTests
     }
 
     [Fact]
-    public void FinishedAdsPayTheirReward()
+    public void AdsPayTheirRewardOnlyWhenFinished()
     {
         Data.occupyNumber = 0;
         ZXUIManager.Instance.OpenPanel<POPOffLine>(UIType.WINDOW);
@@ -98,6 +99,16 @@ public class SdkTests
         WatchAd(2);
         Assert.Equal((Const.ADSWNumber, 1, 3600f), (Data.SW, Data.ShowADSW, Data.AD_SW_CD));
         Assert.Equal(Const.ADSWNumber.ToString(), UIManager.Ins.SWText.text);
+
+        ShowAdPlacementContent.result = ShowResult.Skipped;
+        try
+        {
+            Variable.AD = 2;
+            SanGuoSDK.Ins.ShowAD();
+            Host.Frame(1.1f);
+            Assert.Equal((10, false, Const.ADSWNumber), (Variable.enemyMaxNumber, Variable.isSDKPause, Data.SW)); // no reward, out of the ad state
+        }
+        finally { ShowAdPlacementContent.result = ShowResult.Finished; }
     }
 
     [Fact]

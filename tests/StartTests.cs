@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 using ZXFramework;
@@ -45,6 +46,20 @@ public class StartTests
         Assert.Equal((2, true, 40), (DataList.BuffData[1].buffID, DataList.BuffData[1].freeOfCjarge, DataList.BuffData[1].weight));
         Assert.Equal(30, DataList.QiHunData[2]);
         Assert.Equal("sw:100", DataList.QianDaoData[2]);
+    }
+
+    [Fact]
+    public void EquipmentDecimalsReadTheSameUnderACommaLocale()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            DataList.EquipData.Clear();
+            DataList.SetEquipData(Singleton<ZXDataManager>.Instance.GetExcelDataList<EquipExcel>());
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
+        Assert.Equal(new List<float> { 0, 0.5f, 1 }, DataList.EquipData["103"].QHPro);
     }
 
     [Fact]
