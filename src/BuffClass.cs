@@ -3,7 +3,7 @@ public class BuffClass : IDs
 {
     /// <summary>Variable.buffAdd 的下标</summary>
     public int buffID;
-    public bool freeOfCjarge;
+    public bool freeOfCharge;
     /// <summary>倍率</summary>
     public float value;
     /// <summary>随机权重</summary>

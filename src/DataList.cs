@@ -559,7 +559,7 @@ public class DataList
                 ID = data[i].ID,
                 Name = data[i].name,
                 buffID = data[i].BuffId,
-                freeOfCjarge = data[i].freeOfCharge,
+                freeOfCharge = data[i].freeOfCharge,
                 value = data[i].value,
                 weight = data[i].weight,
                 sw = data[i].sw,

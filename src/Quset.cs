@@ -70,7 +70,7 @@ public class Quset :IDs
     /// <summary>
     /// 每日任务重置
     /// </summary>
-    public void Claer()
+    public void Clear()
     {
         if (type == "0")
         {

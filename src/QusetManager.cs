@@ -230,7 +230,7 @@ public class QusetManager
     /// <summary>
     /// 每日任务重置
     /// </summary>
-    public void Claer()
+    public void Clear()
     {
         for (int i = 0; i < Data.HY_Award.Length; i++)
         {
@@ -241,14 +241,14 @@ public class QusetManager
         {
             if(Data.qusetData[i].type == "0")
             {
-                Data.qusetData[i].Claer();
+                Data.qusetData[i].Clear();
             }
         }
         Log.E("保存：每日任务重置");
         ZXSaveManager.Instance.SaveAll();
         if (UIQuest.Ins != null)
         {
-            UIQuest.Ins.Claer();
+            UIQuest.Ins.Clear();
         }
     }
 

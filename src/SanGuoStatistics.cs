@@ -89,7 +89,7 @@ public class SanGuoStatistics : MonoBehaviour
     {
         int index = Mathf.Min(Data.occupyNumber, DataList.City.Count - 1);
         string _cityID = DataList.City[index].Name;
-        TDGAMission.OnFailed(_cityID, "上阵武将：" + Variable.heroNamber + "  |  关卡：" + Data.nowLevel);
+        TDGAMission.OnFailed(_cityID, "上阵武将：" + Variable.heroNumber + "  |  关卡：" + Data.nowLevel);
     }
 
     /// <summary>

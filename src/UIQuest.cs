@@ -17,7 +17,7 @@ public class UIQuest : MonoBehaviour
     /// <summary>
     /// 每日重置后：有可领取的任务时显示红点
     /// </summary>
-    public void Claer()
+    public void Clear()
     {
         dian.SetActive(Data.qusetData.Exists(q => q.state == 1));
     }

@@ -18,7 +18,7 @@ public class Variable
     /// <summary>看广告的用途：-1无，0离线收益x2，1BUFF，2声望</summary>
     public static int AD = -1;
     /// <summary>上阵武将数</summary>
-    public static int heroNamber;
+    public static int heroNumber;
     /// <summary>关卡敌人上限</summary>
     public static int enemyMaxNumber;
 

@@ -106,7 +106,7 @@ public class QuestTests
         Q("3").state = 1;
         Data.HY_Award = new[] { true, true };
         File.Delete(Game.SavePath);
-        QusetManager.Ins.Claer();
+        QusetManager.Ins.Clear();
         Assert.Equal((0, 0, 0), (Q("1").state, Q("1").accomplishNum, Q("1").hy));
         Assert.Equal(1, Q("3").state);
         Assert.Equal(new[] { false, false }, Data.HY_Award);

@@ -123,7 +123,7 @@ public class SdkTests
         Assert.Equal(account, Data.UserName);
 
         Data.occupyNumber = 1;
-        Variable.heroNamber = 3;
+        Variable.heroNumber = 3;
         Data.nowLevel = 2;
         log = Game.Console(() =>
         {

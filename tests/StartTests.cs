@@ -43,7 +43,7 @@ public class StartTests
         Assert.Equal(new[] { "301", "1" }, DataList.BoxData["1"].id101[1]);
         Assert.Equal(new[] { "hy", "5" }, DataList.QusetData[1].award);
         Assert.Equal((float.PositiveInfinity, 10f), (DataList.NewEquipData[0].MaxLv, DataList.NewEquipData[1].MaxLv));
-        Assert.Equal((2, true, 40), (DataList.BuffData[1].buffID, DataList.BuffData[1].freeOfCjarge, DataList.BuffData[1].weight));
+        Assert.Equal((2, true, 40), (DataList.BuffData[1].buffID, DataList.BuffData[1].freeOfCharge, DataList.BuffData[1].weight));
         Assert.Equal(30, DataList.QiHunData[2]);
         Assert.Equal("sw:100", DataList.QianDaoData[2]);
     }
