@@ -118,11 +118,9 @@ public class HeroZhen : MonoBehaviour
         for (int j = 0; j < h.equipID.Length; j++)
         {
             string equipID = h.equipID[j];
-            char k = equipID[0];
-            bool b = Data.dicEquip.ContainsKey(h.equipID[j]);
-            if (b)
+            if (Data.dicEquip.ContainsKey(equipID))
             {
-                switch (k)
+                switch (equipID[0])
                 {
                     case '1':
                         // Uses the item's Pro at its SXLv plus QHPro at its QHLv, then raises that

@@ -15,9 +15,6 @@ public class POPEmbattle : PopUpBase
     List<Text> infoText = new List<Text>();
     
     Transform content;
-    public POPEmbattle()
-    {
-    }
 
     void Awake()
     {

@@ -14,16 +14,13 @@ public class POPHint : PopUpBase
     GameObject pop;
     Text popText;
     bool isPlay;
-    public POPHint()
-    {
-    }
 
     void Awake()
     {
         pop = gameObject;
         popG = pop.GetComponent<CanvasGroup>();
         // Starts hidden and transparent so the first POPMove fades it in from zero.
-        pop.gameObject.SetActive(false);
+        pop.SetActive(false);
         popG.alpha = 0;
         popText = pop.transform.GetChild(0).GetComponent<Text>();
         Ins = this;
